@@ -27,6 +27,7 @@ namespace URMLAddin
         private const string MenuSQL = "&Get SQL string";
         private const string MenuOnTheFly = "&Enable 'on-the-fly' model validation";
         private const string MenuUrmlCheck = "&Enable URML version check when loading a file (recommended)";
+        private static MigrationProgess _migrationProgess;
 
         private static void ShowSplashScreen()
         {
@@ -35,7 +36,7 @@ namespace URMLAddin
 
         private static void ShowMigrationForm()
         {
-            Application.Run(new MigrationProgess());
+            Application.Run(_migrationProgess);
         }
 
         public string EA_Connect(EA.Repository repository)
@@ -142,8 +143,22 @@ namespace URMLAddin
             }
         }
 
+        /// <summary>
+        /// When the check is on and the model holds outdated URML parts, baselines are made and the
+        /// model is migrated while the progress window shows on its own thread.
+        /// </summary>
         public void EA_FileOpen(EA.Repository repository)
         {
+            if (Settings.Default.CheckForUrmlVersionAtOpenFile && Migration.RepositoryHasAnOldVersionedUrmlElementOrConnector(repository))
+            {
+                Migration.SetBaseLine(repository);
+                _migrationProgess = new MigrationProgess();
+                var thread = new Thread(ShowMigrationForm);
+                thread.Start();
+                Migration.MigrateTheRepository(repository);
+                _migrationProgess.EndMigration();
+                thread.Join();
+            }
         }
 
         /// <summary>

@@ -39,8 +39,8 @@ namespace URMLAddin.StaticClasses
         }
 
         /// <summary>
-        /// Returns true as soon as any element at any depth carries an element version tag that
-        /// differs from the current version; connectors are not examined here.
+        /// Returns true as soon as any element at any depth, or one of its connectors, carries a
+        /// version tag that differs from the current version.
         /// </summary>
         public static bool RepositoryHasAnOldVersionedUrmlElementOrConnector(EA.Repository repository)
         {
@@ -82,6 +82,13 @@ namespace URMLAddin.StaticClasses
             if (IsOutdatedUrmlElement(element))
             {
                 return true;
+            }
+            foreach (EA.Connector connector in element.Connectors)
+            {
+                if (IsOutdatedUrmlConnector(connector))
+                {
+                    return true;
+                }
             }
             foreach (EA.Element childElement in element.Elements)
             {
@@ -169,9 +176,9 @@ namespace URMLAddin.StaticClasses
                             }
                             if (taggedValue.Name == "isMandatory")
                             {
-                                // Deleting at index i while the loop goes on moves the next tag
-                                // into slot i, and that tag is then skipped.
-                                element.TaggedValuesEx.Delete(i);
+                                // Deleting at index i moves the next tag into slot i, so i is
+                                // stepped back to visit it.
+                                element.TaggedValuesEx.Delete(i--);
                                 element.Update();
                             }
                             break;
@@ -212,7 +219,7 @@ namespace URMLAddin.StaticClasses
                                 // The line style is saved before the tag is deleted so the restore
                                 // pass can put it back on the re-created tag.
                                 savedTaggedValues.Add(connector.ConnectorGUID + "::_lineStyle", connectorTag.Value);
-                                connector.TaggedValues.Delete(i);
+                                connector.TaggedValues.Delete(i--);
                             }
                             connector.Update();
                             break;
@@ -220,7 +227,7 @@ namespace URMLAddin.StaticClasses
                             if (connectorTag.Name == "_lineStyle")
                             {
                                 savedTaggedValues.Add(connector.ConnectorGUID + "::_lineStyle", connectorTag.Value);
-                                connector.TaggedValues.Delete(i);
+                                connector.TaggedValues.Delete(i--);
                             }
                             connector.Update();
                             break;
@@ -230,7 +237,7 @@ namespace URMLAddin.StaticClasses
                                 // Saved under "Mandatory" rather than the old tag name, so it is
                                 // restored into a tag named "Mandatory".
                                 savedTaggedValues.Add(connector.ConnectorGUID + "::Mandatory", connectorTag.Value);
-                                connector.TaggedValues.Delete(i);
+                                connector.TaggedValues.Delete(i--);
                             }
                             connector.Update();
                             break;

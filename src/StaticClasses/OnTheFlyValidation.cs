@@ -25,9 +25,6 @@ namespace URMLAddin.StaticClasses
                 // A plain comma split, so a field holding a comma shifts every following column.
                 string[] splitedLines = line.Split(',');
                 AddValidUrmlConnection(new HashKey(splitedLines[1], splitedLines[3], splitedLines[7], splitedLines[8]), new HashValue(Convert.ToBoolean(splitedLines[12]), splitedLines[9],splitedLines[22]));
-                // Rows are taken one at a time with the line after each one discarded, so only
-                // every other line is read as a rule.
-                lines.ReadLine();
                 line = lines.ReadLine();
             }
         }

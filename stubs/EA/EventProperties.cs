@@ -1,0 +1,32 @@
+// Stand-in for Enterprise Architect's automation interface (Interop.EA): a plain in-memory model, not EA itself.
+using System.Collections.Generic;
+
+namespace EA
+{
+    /// <summary>
+    /// The properties of an event, built by the host from name/value pairs.
+    /// </summary>
+    public class EventProperties
+    {
+        private readonly Dictionary<string, EventProperty> _properties = new Dictionary<string, EventProperty>();
+
+        public EventProperties(IDictionary<string, object> properties)
+        {
+            foreach (KeyValuePair<string, object> property in properties)
+            {
+                _properties.Add(property.Key, new EventProperty { Name = property.Key, Value = property.Value });
+            }
+        }
+
+        public EventProperty Get(object index)
+        {
+            return _properties[(string)index];
+        }
+    }
+
+    public class EventProperty
+    {
+        public string Name { get; set; }
+        public dynamic Value { get; set; }
+    }
+}
