@@ -33,6 +33,9 @@ namespace URMLAddin.Example
             Console.WriteLine("Technology URML: " + XElement.Parse(technology).Descendants("Stereotype").Count() + " stereotypes");
             addin.EA_FileOpen(repository);
 
+            // Under Mono a message box shown while the splash is open stops the splash's timer, so
+            // the events wait until the splash has closed itself.
+            WaitWhileWindowsAreOpen();
             foreach (string argument in args.Skip(1))
             {
                 if (argument == "menu")
@@ -64,14 +67,18 @@ namespace URMLAddin.Example
                 Console.WriteLine("Baseline of " + baseline.PackageGUID + ": " + baseline.Version + " (" + baseline.Notes + ")");
             }
 
+            WaitWhileWindowsAreOpen();
+            addin.EA_Disconnect();
+            return 0;
+        }
+
+        private static void WaitWhileWindowsAreOpen()
+        {
             while (Application.OpenForms.Count > 0)
             {
                 Application.DoEvents();
                 Thread.Sleep(50);
             }
-
-            addin.EA_Disconnect();
-            return 0;
         }
 
         private static void PrintMenu(URMLAddin addin, EA.Repository repository, string menuName, string indent)
