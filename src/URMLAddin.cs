@@ -55,8 +55,10 @@ namespace URMLAddin
         /// </summary>
         public object EA_OnInitializeTechnologies(EA.Repository repository)
         {
-            var reader = LoadEmbeddedResource.Load("urml.xml");
-            return reader.ReadToEnd();
+            using (var reader = LoadEmbeddedResource.Load("urml.xml"))
+            {
+                return reader.ReadToEnd();
+            }
         }
 
         public object EA_GetMenuItems(EA.Repository repository, string location, string menuName)

@@ -36,6 +36,9 @@ namespace URMLAddin.Tests
                 new[] { "Interact InformationFlow use Orthogonal", "Interact InformationFlow create Bezier" },
                 connectors.Skip(1).Select(connector => connector.Stereotype + " " + connector.Type + " "
                     + Host.Tag(connector.TaggedValues, "type") + " " + Host.Tag(connector.TaggedValues, "_lineStyle")));
+            // The Detail between two elements nested in the brake gets its saved tags back too.
+            EA.Connector nested = repository.GetElementByID(8).Connectors.GetAt(0);
+            Assert.Equal("create Straight", Host.Tag(nested.TaggedValues, "type") + " " + Host.Tag(nested.TaggedValues, "_lineStyle"));
 
             Assert.Equal(new[] { "{A}", "{C}" }, repository.Baselines.Select(baseline => baseline.PackageGUID));
             Assert.Empty(Host.OpenForms().OfType<MigrationProgess>());

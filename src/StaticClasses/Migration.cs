@@ -178,7 +178,7 @@ namespace URMLAddin.StaticClasses
                             {
                                 // Deleting at index i moves the next tag into slot i, so i is
                                 // stepped back to visit it.
-                                element.TaggedValuesEx.Delete(i--);
+                                element.TaggedValues.Delete(i--);
                                 element.Update();
                             }
                             break;
@@ -293,6 +293,14 @@ namespace URMLAddin.StaticClasses
                 {
                     taggedValue.Value = savedTaggedValues[element.ElementGUID + "::" + taggedValue.Name];
                     taggedValue.Update();
+                }
+            }
+            foreach (EA.Element childElement in element.Elements)
+            {
+                RestoreTaggedValuesToElement(childElement, savedTaggedValues);
+                foreach (EA.Connector connector in childElement.Connectors)
+                {
+                    RestoreTaggedValuesToConnector(connector, savedTaggedValues);
                 }
             }
         }

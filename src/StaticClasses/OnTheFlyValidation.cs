@@ -27,6 +27,7 @@ namespace URMLAddin.StaticClasses
                 AddValidUrmlConnection(new HashKey(splitedLines[1], splitedLines[3], splitedLines[7], splitedLines[8]), new HashValue(Convert.ToBoolean(splitedLines[12]), splitedLines[9],splitedLines[22]));
                 line = lines.ReadLine();
             }
+            lines.Close();
         }
 
         private static void AddValidUrmlConnection(HashKey hashKey, HashValue hashValue)

@@ -58,6 +58,12 @@ namespace URMLAddin.StaticClasses {
                 taggedValue.Value = urmlVersion;
                 taggedValue.Update();
             }
+            foreach (EA.Element childElement in element.Elements) {
+                SetVersionNumberForAnElment(childElement, urmlVersion);
+                foreach (EA.Connector connector in childElement.Connectors) {
+                    SetVersionNumberForAConnector(connector, urmlVersion);
+                }
+            }
         }
 
         private static void SetVersionNumberForAConnector(EA.Connector connector, string urmlVersion) {

@@ -24,14 +24,6 @@ namespace EA
         public Collection Connectors { get; } = new Collection();
         public Collection TaggedValues { get; } = new Collection();
 
-        /// <summary>
-        /// The stand-in knows no inherited tags, so these are the element's own tags.
-        /// </summary>
-        public Collection TaggedValuesEx
-        {
-            get { return TaggedValues; }
-        }
-
         public bool Update()
         {
             return true;
