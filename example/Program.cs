@@ -31,11 +31,17 @@ namespace URMLAddin.Example
             var technology = (string)addin.EA_OnInitializeTechnologies(repository);
             repository.ImportTechnology(technology);
             Console.WriteLine("Technology URML: " + XElement.Parse(technology).Descendants("Stereotype").Count() + " stereotypes");
-            addin.EA_FileOpen(repository);
 
-            // Under Mono a message box shown while the splash is open stops the splash's timer, so
-            // the events wait until the splash has closed itself.
+            // Under Mono a window on a second thread while the splash is open can crash its X11 and
+            // GDI+ code, and a message box stops the splash's timer, so the file opens and the events
+            // follow once the splash, shown on its own thread, has opened and closed itself.
+            while (Application.OpenForms.Count == 0)
+            {
+                Thread.Sleep(50);
+            }
+
             WaitWhileWindowsAreOpen();
+            addin.EA_FileOpen(repository);
             foreach (string argument in args.Skip(1))
             {
                 if (argument == "menu")
