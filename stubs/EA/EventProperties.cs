@@ -14,7 +14,7 @@ namespace EA
         {
             foreach (KeyValuePair<string, object> property in properties)
             {
-                _properties.Add(property.Key, new EventProperty { Name = property.Key, Value = property.Value });
+                _properties.Add(property.Key, new EventProperty { Value = property.Value });
             }
         }
 
@@ -26,7 +26,6 @@ namespace EA
 
     public class EventProperty
     {
-        public string Name { get; set; }
         public dynamic Value { get; set; }
     }
 }

@@ -36,7 +36,6 @@ namespace EA
     public class Connector
     {
         public string ConnectorGUID { get; set; }
-        public string Name { get; set; }
         public int ClientID { get; set; }
         public int SupplierID { get; set; }
         public string Type { get; set; }

@@ -39,7 +39,6 @@ namespace EA
                 var connector = new Connector
                 {
                     ConnectorGUID = ReadGuid(file),
-                    Name = (string)file.Attribute("name"),
                     ClientID = (int)file.Attribute("client"),
                     SupplierID = (int)file.Attribute("supplier"),
                     Type = (string)file.Attribute("type"),
