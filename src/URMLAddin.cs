@@ -136,7 +136,7 @@ namespace URMLAddin
                 // Set Version and Get SQL are not offered by the menu, so this case is reached
                 // only if another caller passes that item name.
                 case MenuSetVersion:
-                    SetVersionNumber.SetNewVersionToElementsOrConnectorsInARepository(repository, "URML Version 0.90");
+                    SetVersionNumber.SetNewVersionToElementsOrConnectorsInARepository(repository, URMLSettings.OldUrmlVersion090);
                     break;
                 case MenuAbout:
                     var about = new AboutURMLForm();

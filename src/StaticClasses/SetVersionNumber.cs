@@ -7,7 +7,7 @@ namespace URMLAddin.StaticClasses {
     /// </summary>
     class SetVersionNumber {
         public static void SetNewVersionToElementsOrConnectorsInARepository(EA.Repository repository) {
-            SetNewVersionToElementsOrConnectorsInARepository(repository, "URML Version 1.00");
+            SetNewVersionToElementsOrConnectorsInARepository(repository, URMLSettings.UrmlVersion);
         }
         /// <summary>
         /// Recursive method to set a new value for urmlVersion of elements (actors, roles,...) and connectors (containments, extensions,...) in a package (or a repository).
@@ -23,7 +23,7 @@ namespace URMLAddin.StaticClasses {
         /// Overload that applies the default version string to a single package tree.
         /// </summary>
         public static void SetNewVersionToElementsOrConnectorsInAPackage(EA.Package package) {
-            SetNewVersionToElementsOrConnectorsInAPackage(package, "URML Version 1.00");
+            SetNewVersionToElementsOrConnectorsInAPackage(package, URMLSettings.UrmlVersion);
         }
         /// <summary>
         /// Recursive method to set a new value for urmlVersion of elements (actors, roles,...) and connectors (containments, extensions,...) in a package.
@@ -52,7 +52,7 @@ namespace URMLAddin.StaticClasses {
         private static void SetVersionNumberForAnElment(EA.Element element, string urmlVersion) {
 
             // Get the property elementUrmlVersion of an element
-            EA.TaggedValue taggedValue = (EA.TaggedValue)element.TaggedValues.GetByName("elementUrmlVersion");
+            EA.TaggedValue taggedValue = element.TaggedValues.GetByName(URMLSettings.TaggedValueIdentifierForAnElement);
             // Elements lacking the tag are skipped; no tagged value is created.
             if (taggedValue != null) {
                 taggedValue.Value = urmlVersion;
@@ -71,7 +71,7 @@ namespace URMLAddin.StaticClasses {
             // Get the property relationshipUrmlVersion of a connector
             foreach (EA.ConnectorTag connectorTag in connector.TaggedValues) {
                 // Every tag with this name is updated, so duplicates all receive the same value.
-                if (connectorTag.Name == "relationshipUrmlVersion") {
+                if (connectorTag.Name == URMLSettings.TaggedValueIdentifierForARelationship) {
                     connectorTag.Value = urmlVersion;
                     connectorTag.Update();
                 }
