@@ -21,9 +21,9 @@ namespace URMLAddin.StaticClasses
             // All packages' text goes inside a single model block that the closing brace ends.
             var result = "model MyObjectDiagram of ClassDiagram \n{\n";
 
-            foreach (EA.Package ea in repository.Models)
+            foreach (EA.Package model in repository.Models)
             {
-                result += ExtractForumlaDiagramCodeFromPackage(repository, ea);
+                result += ExtractForumlaDiagramCodeFromPackage(repository, model);
             }
 
             result += "}";
@@ -68,9 +68,9 @@ namespace URMLAddin.StaticClasses
 
             // Child packages are walked after this package's own elements, depth first, so output
             // follows the package tree order.
-            foreach (EA.Package ea in package.Packages)
+            foreach (EA.Package childPackage in package.Packages)
             {
-                result += ExtractForumlaDiagramCodeFromPackage(repository, ea);
+                result += ExtractForumlaDiagramCodeFromPackage(repository, childPackage);
             }
 
             return result;
@@ -90,7 +90,7 @@ namespace URMLAddin.StaticClasses
 
             switch (element.Stereotype)
             {
-                case "Stakeholder":
+                case URML10Elements.Stakeholder:
                     // Only Stakeholder and AssessmentSketch get a weight argument; any other
                     // stereotype yields empty parentheses, e.g. "Goal_{guid} is Goal()".
                     var taggedValueWeight = (EA.TaggedValue)(element.TaggedValues.GetByName("weight"));
@@ -98,7 +98,7 @@ namespace URMLAddin.StaticClasses
                     // non-numeric text throws a FormatException.
                     result += Convert.ToInt32(taggedValueWeight.Value);
                     break;
-                case "AssessmentSketch":
+                case URML10Elements.AssessmentSketch:
                     // AssessmentSketch weight is copied verbatim as text, without integer parsing.
                     var taggedValueWeight2 = (EA.TaggedValue)(element.TaggedValues.GetByName("weight"));
                     result += taggedValueWeight2.Value;
