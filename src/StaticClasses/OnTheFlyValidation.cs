@@ -23,8 +23,8 @@ namespace URMLAddin.StaticClasses
             while (line != null)
             {
                 // A plain comma split, so a field holding a comma shifts every following column.
-                string[] splitedLines = line.Split(',');
-                AddValidUrmlConnection(new HashKey(splitedLines[1], splitedLines[3], splitedLines[7], splitedLines[8]), new HashValue(Convert.ToBoolean(splitedLines[12]), splitedLines[9],splitedLines[22]));
+                string[] columns = line.Split(',');
+                AddValidUrmlConnection(new HashKey(columns[1], columns[3], columns[7], columns[8]), new HashValue(Convert.ToBoolean(columns[12]), columns[9],columns[22]));
                 line = lines.ReadLine();
             }
             lines.Close();
@@ -57,13 +57,13 @@ namespace URMLAddin.StaticClasses
             }
             if (ValidUrmlConnection.ContainsKey(hashKey))
             {
-                HashValue hasValue = ValidUrmlConnection[hashKey];
-                if (!hasValue.ConnectionAllowed)
+                HashValue hashValue = ValidUrmlConnection[hashKey];
+                if (!hashValue.ConnectionAllowed)
                 {
-                    throw new NotAValidConnectionException(hasValue.ErrorMessage);
+                    throw new NotAValidConnectionException(hashValue.ErrorMessage);
                 }
                 // A "from" direction means the rule holds only with source and target swapped.
-                if (hasValue.ConnectionDirection == "from")
+                if (hashValue.ConnectionDirection == "from")
                 {
                     throw new NotAValidConnectionException("BUT: when you change the direction of this relationship it is valid. Just change the source and target element.");
                 }
