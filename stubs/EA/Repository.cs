@@ -34,19 +34,19 @@ namespace EA
                 Models.Add(ReadPackage(package));
             }
 
-            foreach (XElement file in model.Descendants("connector"))
+            foreach (XElement node in model.Descendants("connector"))
             {
                 var connector = new Connector
                 {
-                    ConnectorGUID = ReadGuid(file),
-                    ClientID = (int)file.Attribute("client"),
-                    SupplierID = (int)file.Attribute("supplier"),
-                    Type = (string)file.Attribute("type"),
-                    Stereotype = (string)file.Attribute("stereotype"),
-                    StereotypeEx = (string)file.Attribute("stereotype"),
-                    MetaType = (string)file.Attribute("stereotype")
+                    ConnectorGUID = ReadGuid(node),
+                    ClientID = (int)node.Attribute("client"),
+                    SupplierID = (int)node.Attribute("supplier"),
+                    Type = (string)node.Attribute("type"),
+                    Stereotype = (string)node.Attribute("stereotype"),
+                    StereotypeEx = (string)node.Attribute("stereotype"),
+                    MetaType = (string)node.Attribute("stereotype")
                 };
-                foreach (XElement tag in file.Elements("tag"))
+                foreach (XElement tag in node.Elements("tag"))
                 {
                     connector.TaggedValues.Add(new ConnectorTag { Name = (string)tag.Attribute("name"), Value = (string)tag.Attribute("value") });
                 }
@@ -122,15 +122,15 @@ namespace EA
             return true;
         }
 
-        private Package ReadPackage(XElement file)
+        private Package ReadPackage(XElement node)
         {
-            var package = new Package { Name = (string)file.Attribute("name"), PackageGUID = ReadGuid(file) };
-            foreach (XElement element in file.Elements("element"))
+            var package = new Package { Name = (string)node.Attribute("name"), PackageGUID = ReadGuid(node) };
+            foreach (XElement element in node.Elements("element"))
             {
                 package.Elements.Add(ReadElement(element));
             }
 
-            foreach (XElement childPackage in file.Elements("package"))
+            foreach (XElement childPackage in node.Elements("package"))
             {
                 package.Packages.Add(ReadPackage(childPackage));
             }
@@ -138,23 +138,23 @@ namespace EA
             return package;
         }
 
-        private Element ReadElement(XElement file)
+        private Element ReadElement(XElement node)
         {
             var element = new Element
             {
-                ElementID = (int)file.Attribute("id"),
-                ElementGUID = ReadGuid(file),
-                Name = (string)file.Attribute("name"),
-                Stereotype = (string)file.Attribute("stereotype"),
-                StereotypeEx = (string)file.Attribute("stereotype"),
-                MetaType = (string)file.Attribute("stereotype")
+                ElementID = (int)node.Attribute("id"),
+                ElementGUID = ReadGuid(node),
+                Name = (string)node.Attribute("name"),
+                Stereotype = (string)node.Attribute("stereotype"),
+                StereotypeEx = (string)node.Attribute("stereotype"),
+                MetaType = (string)node.Attribute("stereotype")
             };
-            foreach (XElement tag in file.Elements("tag"))
+            foreach (XElement tag in node.Elements("tag"))
             {
                 element.TaggedValues.Add(new TaggedValue { Name = (string)tag.Attribute("name"), Value = (string)tag.Attribute("value") });
             }
 
-            foreach (XElement childElement in file.Elements("element"))
+            foreach (XElement childElement in node.Elements("element"))
             {
                 element.Elements.Add(ReadElement(childElement));
             }
@@ -163,9 +163,9 @@ namespace EA
             return element;
         }
 
-        private static string ReadGuid(XElement file)
+        private static string ReadGuid(XElement node)
         {
-            return (string)file.Attribute("guid") ?? "{" + Guid.NewGuid().ToString().ToUpper() + "}";
+            return (string)node.Attribute("guid") ?? "{" + Guid.NewGuid().ToString().ToUpper() + "}";
         }
     }
 
